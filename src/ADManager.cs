@@ -53,6 +53,8 @@ public class ADManager : MonoBehaviour {
 	string rewardedVideoID = null; 
 	string unityID = null;
 	public bool isTest;
+	// Gold paid for each rewarded video watched to its end.
+	public int rewardCash;
 
 	void Awake()  
 	{  
@@ -409,11 +411,16 @@ public class ADManager : MonoBehaviour {
 		//AdMob MEthod ******************************************
 	public void HandleRewardBasedVideoRewarded(object sender, Reward args)
 	{
+		Constant_UI.IncreaseCash (rewardCash);
 	}  
 
 		// ********************Unity Advertisement ***********************
 
 	void RewardedVideoEvent(ShowResult result) {  
+		// A skipped or failed video pays nothing.
+		if (result == ShowResult.Finished) {
+			Constant_UI.IncreaseCash (rewardCash);
+		}
 	}  
 
 
