@@ -309,8 +309,9 @@ public class WeaponController_UI : MonoBehaviour {
 			weaponUIPanel.SetActive (false);
 			weaponPanel.SetActive (false);
 		}
-		// Refreshes the label on both success and failure paths.
+		// Refreshes the labels on both success and failure paths.
 		TotalCash ();
+		PriceToUpgrade ();
 	}
 
 	public void DemageUpgradeBtnClicked(){
@@ -336,6 +337,7 @@ public class WeaponController_UI : MonoBehaviour {
 			weaponPanel.SetActive (false);
 		}
 		TotalCash ();
+		PriceToUpgrade ();
 	}
 
 	public void ZoomUpgradeBtnClicked(){
@@ -361,6 +363,7 @@ public class WeaponController_UI : MonoBehaviour {
 			weaponPanel.SetActive (false);
 		}
 		TotalCash ();
+		PriceToUpgrade ();
 	}
 
 	void GunsStatsInfo(){
@@ -442,13 +445,13 @@ public class WeaponController_UI : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Indexed by GunIndex, while the upgrade handlers index these arrays by level, so each array
-	/// must be at least as long as both the gun count and three.
+	/// Each label shows the price that its next upgrade charges, indexed by that track's level as the
+	/// upgrade handlers index it, so each array needs an entry for levels 0 to 3.
 	/// </summary>
 	void PriceToUpgrade(){
-		clippingPriceTxt.text = clippingPriceToUpgrade [GunIndex] + " Gold";
-		demagePriceTxt.text = demagePriceToUpgrade [GunIndex] + " Gold";
-		zoomPriceTxt.text = zoomPriceToUpgrade [GunIndex] + " Gold";
+		clippingPriceTxt.text = clippingPriceToUpgrade [GetClipSize ()] + " Gold";
+		demagePriceTxt.text = demagePriceToUpgrade [GetDemageSize ()] + " Gold";
+		zoomPriceTxt.text = zoomPriceToUpgrade [GetZoomSize ()] + " Gold";
 	}
 
 	void TotalCash(){
