@@ -35,7 +35,7 @@ namespace UnityEngine {
 			}
 			if (obj is Component destroyedComponent)
 				destroyedComponent.gameObject.Remove (destroyedComponent);
-			MonoBehaviour.routines.ForEach (routine => routine.done |= ReferenceEquals (routine.owner, obj));
+			MonoBehaviour.StopCoroutines (obj);
 		}
 
 		// There is one scene here, so nothing is ever unloaded.
@@ -126,8 +126,11 @@ namespace UnityEngine {
 		// The engine stops the coroutines of an object that is hidden.
 		internal void Disable () {
 			Call ("OnDisable");
-			routines.ForEach (routine => routine.done |= routine.owner == this);
+			StopCoroutines (this);
 		}
+
+		internal static void StopCoroutines (Object owner) =>
+			routines.ForEach (routine => routine.done |= ReferenceEquals (routine.owner, owner));
 
 		internal void Call (string method) =>
 			GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
