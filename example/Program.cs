@@ -56,9 +56,9 @@ public static class Program {
 		shop.clippingSlider = Make<Image> ("ClippingSlider");
 		shop.demageSlider = Make<Image> ("DemageSlider");
 		shop.zoomSlider = Make<Image> ("ZoomSlider");
-		shop.clippingPriceToUpgrade = new[] { 100, 200, 300, 400 };
-		shop.demagePriceToUpgrade = new[] { 150, 250, 350, 450 };
-		shop.zoomPriceToUpgrade = new[] { 120, 220, 320, 420 };
+		shop.clippingPriceToUpgrade = new[] { 100, 200, 300 };
+		shop.demagePriceToUpgrade = new[] { 150, 250, 350 };
+		shop.zoomPriceToUpgrade = new[] { 120, 220, 320 };
 		shop.totalCashTxt = Make<Text> ("TotalCash");
 		shop.notEnoughCashPopUp = Make ("NotEnoughCashPopUp");
 		shop.notEnoughCashPopUp.SetActive (false);

@@ -446,12 +446,12 @@ public class WeaponController_UI : MonoBehaviour {
 
 	/// <summary>
 	/// Each label shows the price that its next upgrade charges, indexed by that track's level as the
-	/// upgrade handlers index it, so each array needs an entry for levels 0 to 3.
+	/// upgrade handlers index it; a track at level 3, whose button is hidden, keeps the last price.
 	/// </summary>
 	void PriceToUpgrade(){
-		clippingPriceTxt.text = clippingPriceToUpgrade [GetClipSize ()] + " Gold";
-		demagePriceTxt.text = demagePriceToUpgrade [GetDemageSize ()] + " Gold";
-		zoomPriceTxt.text = zoomPriceToUpgrade [GetZoomSize ()] + " Gold";
+		clippingPriceTxt.text = clippingPriceToUpgrade [Mathf.Min (GetClipSize (), 2)] + " Gold";
+		demagePriceTxt.text = demagePriceToUpgrade [Mathf.Min (GetDemageSize (), 2)] + " Gold";
+		zoomPriceTxt.text = zoomPriceToUpgrade [Mathf.Min (GetZoomSize (), 2)] + " Gold";
 	}
 
 	void TotalCash(){

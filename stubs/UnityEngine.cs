@@ -159,6 +159,10 @@ namespace UnityEngine {
 		}
 	}
 
+	public static class Mathf {
+		public static int Min (int a, int b) => System.Math.Min (a, b);
+	}
+
 	public static class Time {
 		public static float time { get; internal set; }
 	}

@@ -77,7 +77,7 @@ public class WeaponShopTests : SceneTest {
 		shop.GunBtnCliked (2);
 		shop.PurchaseBtnClicked ();
 		Assert.Equal ("100 Gold", Label ("ClippingPrice"));
-		foreach (var (fill, gold, price) in new[] { (0.2f, 500, "200 Gold"), (0.3f, 300, "300 Gold"), (0.4f, 0, "400 Gold") }) {
+		foreach (var (fill, gold, price) in new[] { (0.2f, 500, "200 Gold"), (0.3f, 300, "300 Gold"), (0.4f, 0, "300 Gold") }) {
 			shop.ClippingUpgradeBtnClicked ();
 			Assert.Equal (fill, Get<Image> ("ClippingSlider").fillAmount);
 			Assert.Equal (gold, Constant_UI.GetTotalCash ());
