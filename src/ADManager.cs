@@ -374,21 +374,21 @@ public class ADManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// With ads enabled only the Unity ad is tried; the else branch runs when ads are removed, and
-	/// ShowInterstitial itself checks "RemoveAD" again.
+	/// With ads enabled the Unity ad is tried first and an Admob interstitial is the fallback; with
+	/// ads removed nothing is shown or requested.
 	/// </summary>
 	public void BackPress(){
 		if (PlayerPrefs.GetInt ("RemoveAD") == 0) {
 			if (Advertisement.IsReady ()) {
 				Advertisement.Show ();
 			}
-		}
-		else 
+			else 
 			if (interstitial.IsLoaded ()) {
 				ShowInterstitial();
 			} else {
 				RequestInterstitial ();
 			}
+		}
 	}
 		/* Show Video AD Rewarded ***********************************Rewarded Video************************* */
 	public void ShowRewarded() 

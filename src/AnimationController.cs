@@ -6,6 +6,7 @@ public class AnimationController : MonoBehaviour
 {
     public bool hitFalse;
     Animation _animation;
+    Coroutine resetHit;
 
     // Start is called before the first frame update
     void Start()
@@ -52,11 +53,13 @@ public class AnimationController : MonoBehaviour
     {
         yield return new WaitForSeconds(2);
         Debug.Log("run TimeUP");
-        // Stays true from 2 s to 7 s after HitnRunAnimation; if calls overlap, an earlier call's
-        // reset can clear a later call's flag early.
+        // Stays true from 2 s to 7 s after the latest HitnRunAnimation; an earlier call's reset is
+        // stopped so it cannot clear the flag early.
         hitFalse = true;
         RunAnimation();
-        StartCoroutine(resetHitFasle());
+        if (resetHit != null)
+            StopCoroutine(resetHit);
+        resetHit = StartCoroutine(resetHitFasle());
     }
 
     IEnumerator resetHitFasle()

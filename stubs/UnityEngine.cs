@@ -103,14 +103,17 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Component {
 		internal static readonly List<MonoBehaviour> pendingStart = new List<MonoBehaviour> ();
-		internal static readonly List<Routine> routines = new List<Routine> ();
+		internal static readonly List<Coroutine> routines = new List<Coroutine> ();
 		bool awake;
 
-		public void StartCoroutine (IEnumerator routine) {
-			var running = new Routine { owner = this, body = routine };
+		public Coroutine StartCoroutine (IEnumerator routine) {
+			var running = new Coroutine { owner = this, body = routine };
 			routines.Add (running);
 			running.Step ();
+			return running;
 		}
+
+		public void StopCoroutine (Coroutine routine) => routine.done = true;
 
 		public static void print (object message) => Debug.Log (message);
 
@@ -137,7 +140,7 @@ namespace UnityEngine {
 				?.Invoke (this, BindingFlags.DoNotWrapExceptions, null, null, null);
 	}
 
-	sealed class Routine {
+	public sealed class Coroutine {
 		internal MonoBehaviour owner;
 		internal IEnumerator body;
 		internal float resumeAt;
