@@ -39,8 +39,8 @@ public class AnimationController : MonoBehaviour
     public void DieAnimation()
     {
         Debug.Log("Die");
-        var runAnimState = _animation.GetClip("die") ? "die" : "Die";
-        _animation.Play(runAnimState);
+        var dieAnimState = _animation.GetClip("die") ? "die" : "Die";
+        _animation.Play(dieAnimState);
     }
 
     public void HitnRunAnimation()
@@ -59,10 +59,10 @@ public class AnimationController : MonoBehaviour
         RunAnimation();
         if (resetHit != null)
             StopCoroutine(resetHit);
-        resetHit = StartCoroutine(resetHitFasle());
+        resetHit = StartCoroutine(ResetHitFalse());
     }
 
-    IEnumerator resetHitFasle()
+    IEnumerator ResetHitFalse()
     {
         yield return new WaitForSeconds(5);
         hitFalse = false;
