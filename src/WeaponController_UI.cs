@@ -83,7 +83,7 @@ public class WeaponController_UI : MonoBehaviour {
 		uiController.UIPanelsList [9].SetActive (false);
 		uiController.backMenuBtn.SetActive (true);
 		uiController.backGunStoreCashStoreBtn.SetActive (false);
-		if ((SoundController_UI.instance_ != null)) {
+		if (SoundController_UI.instance_ != null) {
 			SoundController_UI.instance_.ButtonClickSound ();
 		}
 	}
@@ -96,7 +96,7 @@ public class WeaponController_UI : MonoBehaviour {
 		uiController.UIPanelsList [9].SetActive (true);
 		backBtn.SetActive (true);
 		uiController.backGunStoreCashStoreBtn.SetActive (false);
-		if ((SoundController_UI.instance_ != null)) {
+		if (SoundController_UI.instance_ != null) {
 			SoundController_UI.instance_.ButtonClickSound ();
 		}
 	}
@@ -137,7 +137,7 @@ public class WeaponController_UI : MonoBehaviour {
 		PurchasingStatusCheck (GunIndex);
 		UpdateSliderStatsAndButton ();
 		GunPrice ();
-		if ((SoundController_UI.instance_ != null)) {
+		if (SoundController_UI.instance_ != null) {
 			SoundController_UI.instance_.ButtonClickSound ();
 		}
 	}
@@ -187,7 +187,7 @@ public class WeaponController_UI : MonoBehaviour {
 			weaponPanel.SetActive (false);
 
 		}
-		if ((SoundController_UI.instance_ != null)) {
+		if (SoundController_UI.instance_ != null) {
 			SoundController_UI.instance_.ButtonClickSound ();
 		}
 	}
@@ -198,13 +198,13 @@ public class WeaponController_UI : MonoBehaviour {
 		PurchasingStatusCheck (GunIndex);
 		// Selection is saved so Init restores this gun the next time the panel opens.
 		PlayerPrefs.SetInt ("SelectedGunNo",GunIndex);
-		if ((SoundController_UI.instance_ != null)) {
+		if (SoundController_UI.instance_ != null) {
 			SoundController_UI.instance_.ButtonClickSound ();
 		}
 	}
 
 	public void NextBtnClicked(){
-		if ((SoundController_UI.instance_ != null)) {
+		if (SoundController_UI.instance_ != null) {
 			SoundController_UI.instance_.ButtonClickSound ();
 		}
 		if (uiController != null) {
@@ -215,7 +215,7 @@ public class WeaponController_UI : MonoBehaviour {
 	}
 
 	public void EquippedBtnClicked(){
-		if ((SoundController_UI.instance_ != null)) {
+		if (SoundController_UI.instance_ != null) {
 			SoundController_UI.instance_.ButtonClickSound ();
 		}
 		print ("Equiped Gun NO "+GunIndex);
@@ -229,7 +229,7 @@ public class WeaponController_UI : MonoBehaviour {
 			uiController.UIPanelsList [2].SetActive (true);
 			uiController.backGunStoreCashStoreBtn.SetActive (true);
 		}
-		if ((SoundController_UI.instance_ != null)) {
+		if (SoundController_UI.instance_ != null) {
 			SoundController_UI.instance_.ButtonClickSound ();
 		}
 	}
@@ -284,7 +284,7 @@ public class WeaponController_UI : MonoBehaviour {
 	}
 
 	public void ClippingUpgradeBtnClicked (){
-		if ((SoundController_UI.instance_ != null)) {
+		if (SoundController_UI.instance_ != null) {
 			SoundController_UI.instance_.ButtonClickSound ();
 		}
 		// Level is checked before price, so a track at level 3, with no matching branch, falls to
@@ -315,7 +315,7 @@ public class WeaponController_UI : MonoBehaviour {
 	}
 
 	public void DemageUpgradeBtnClicked(){
-		if ((SoundController_UI.instance_ != null)) {
+		if (SoundController_UI.instance_ != null) {
 			SoundController_UI.instance_.ButtonClickSound ();
 		}
 		if(GetDemageSize() == 0 && demagePriceToUpgrade[0] <= Constant_UI.GetTotalCash ()){
@@ -341,7 +341,7 @@ public class WeaponController_UI : MonoBehaviour {
 	}
 
 	public void ZoomUpgradeBtnClicked(){
-		if ((SoundController_UI.instance_ != null)) {
+		if (SoundController_UI.instance_ != null) {
 			SoundController_UI.instance_.ButtonClickSound ();
 		}
 		if(GetZoomSize() == 0 && zoomPriceToUpgrade[0] <= Constant_UI.GetTotalCash ()){
