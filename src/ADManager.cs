@@ -11,7 +11,7 @@ public class ADManager : MonoBehaviour {
 
 
 	private RewardBasedVideoAd rewardBasedVideo;
-	#region Sinleton
+	#region Singleton
 	static ADManager _instance = null;  
 	public static ADManager Instance  
 	{  
